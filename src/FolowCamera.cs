@@ -20,4 +20,6 @@ public partial class FolowCamera : MonoBehaviour
     // параметры следования камеры
     [SerializeField] private float cameraLong = 10;
     [SerializeField] private float cameraSpeedSmoof = 8;
+    private Transform target;
+    private Vector3 cameraTarget;
 }

@@ -56,8 +56,6 @@ public partial class GameMenu : MonoBehaviour
     public void ButtonPressedClosedOptions()
     {
         panelOptions.SetActive(false);
-        // Closing options also resumes the game, not just the pause panel.
-        PauseOFF();
     }
 
     public void ButtonPressedBackToMainMenu()
@@ -65,4 +63,9 @@ public partial class GameMenu : MonoBehaviour
         PauseOFF();
         SceneManager.LoadScene("Main_Menu");
     }
+
+    [SerializeField] private GameObject panelPlayer;
+    [SerializeField] private GameObject panelGameMenu;
+    [SerializeField] private GameObject panelOptions;
+    public bool isEsc;
 }

@@ -53,4 +53,9 @@ public partial class MainMenu : MonoBehaviour
     {
         Application.Quit();
     }
+
+    [SerializeField] private GameObject panelMenu;
+    [SerializeField] private GameObject panelInfo;
+    [SerializeField] private GameObject panelDifficulty;
+    [SerializeField] private GameObject panelOptions;
 }

@@ -32,17 +32,17 @@ public partial class PlayerController : MonoBehaviour
 
     private void Attack()
     {
-        
+        animator.CrossFade("Attack", smoofNextAnimation);
     }
 
     private void Shoot()
     {
-        
+        animator.CrossFade("Shoot", smoofNextAnimation);
     }
 
     private void UseAbility()
     {
-        
+        animator.CrossFade("Cast", smoofNextAnimation);
     }
 
     private void ControlWASD()
@@ -87,4 +87,11 @@ public partial class PlayerController : MonoBehaviour
     [SerializeField] private float shootDelay = 0.3f;
     [SerializeField] private float castDelay = 0.6f;
     [SerializeField] private float idleDelay = 0.2f;
+    private Animator animator;
+    private GameMenu gameMenu;
+    private CharacterController controller;
+    private Vector3 input;
+    private Vector3 motion;
+    private Quaternion targetRotation;
+    private float currentSpeed;
 }
